@@ -157,7 +157,7 @@ public class PDM : MonoBehaviour
         // 666,000, then * 110 / 100 = 732,600, shown as "$732.6K".
         if ((priceM + priceD + priceP) * 222 * (100 + Pelmseh.NowProcentPDM) / 100 < 1000)
         {
-            Profit.text = "$" + ((priceM + priceD + priceP) * 222);
+            Profit.text = "$" + ((priceM + priceD + priceP) * 222 * (100 + Pelmseh.NowProcentPDM) / 100);
         }
         if ((priceM + priceD + priceP) * 222 * (100 + Pelmseh.NowProcentPDM) / 100 >= 1000 && (priceM + priceD + priceP) * 222 * (100 + Pelmseh.NowProcentPDM) / 100 < 1000000)
         {

@@ -17,19 +17,19 @@ namespace UnityEngine
         /// <summary>
         /// The build's scenes by build index, each the scripts it holds.
         /// </summary>
-        public static List<Type[]> BuildScenes;
+        static List<Type[]> buildScenes;
         public static int Scene;
         public static List<MonoBehaviour> Scripts = new List<MonoBehaviour>();
         /// <summary>
         /// The placeholders of the running scene, in the order their fields were filled.
         /// </summary>
         public static List<GameObject> Objects = new List<GameObject>();
-        public static int FrameCount;
+
+        static int frameCount;
         /// <summary>
         /// True while the app is in the background: no frames run.
         /// </summary>
-        public static bool Paused;
-
+        static bool paused;
         static List<MonoBehaviour> started = new List<MonoBehaviour>();
         static List<Routine> routines = new List<Routine>();
         static AsyncOperation loading;
@@ -43,15 +43,15 @@ namespace UnityEngine
             public long time;
         }
 
-        public static long Now()
+        static long Now()
         {
-            return (long)FrameCount * FrameMilliseconds;
+            return (long)frameCount * FrameMilliseconds;
         }
 
-        public static void Boot(List<Type[]> buildScenes)
+        public static void Boot(List<Type[]> scenes)
         {
-            BuildScenes = buildScenes;
-            Paused = false;
+            buildScenes = scenes;
+            paused = false;
             loading = null;
             activating = false;
             LoadScene(0);
@@ -68,7 +68,7 @@ namespace UnityEngine
             Objects.Clear();
             started.Clear();
             routines.Clear();
-            foreach (Type type in BuildScenes[index])
+            foreach (Type type in buildScenes[index])
             {
                 MonoBehaviour script = (MonoBehaviour)new GameObject(type.Name).AddComponent(type);
                 Fill(script);
@@ -93,11 +93,11 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            if (Paused)
+            if (paused)
             {
                 return;
             }
-            FrameCount++;
+            frameCount++;
             if (activating)
             {
                 activating = false;
@@ -120,7 +120,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToArray())
             {
-                if (FrameCount >= routine.frame && Now() >= routine.time && !Step(routine))
+                if (frameCount >= routine.frame && Now() >= routine.time && !Step(routine))
                 {
                     routines.Remove(routine);
                 }
@@ -142,11 +142,11 @@ namespace UnityEngine
         /// </summary>
         public static void Pause(bool pause)
         {
-            if (pause == Paused)
+            if (pause == paused)
             {
                 return;
             }
-            Paused = false;
+            paused = false;
             foreach (MonoBehaviour script in Scripts.ToArray())
             {
                 Send(script, "OnApplicationPause", pause);
@@ -155,7 +155,7 @@ namespace UnityEngine
             {
                 Frame();
             }
-            Paused = pause;
+            paused = pause;
         }
 
         public static void StartCoroutine(IEnumerator steps)
@@ -177,7 +177,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            routine.frame = FrameCount + 1;
+            routine.frame = frameCount + 1;
             routine.time = 0;
             if (routine.steps.Current is WaitForSeconds wait)
             {

@@ -62,15 +62,20 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
-    /// Changes the saved game that the next start loads; the date is put seconds back.
+    /// Plays a first launch that is saved, changes the save, its date put seconds back, and starts
+    /// again from it.
     /// </summary>
-    protected static void ChangeSave(int secondsAgo, Action<Save1.Save> change)
+    protected void StartFromSave(int secondsAgo, Action<Save1.Save> change)
     {
+        StartGame();
+        Play("pause");
         Save1.Save save = JsonUtility.FromJson<Save1.Save>(PlayerPrefs.GetString("SV"));
         DateTime saved = DateTime.Now.AddSeconds(-secondsAgo);
         save.date = new[] { saved.Year, saved.Month, saved.Day, saved.Hour, saved.Minute, saved.Second };
         change(save);
         PlayerPrefs.SetString("SV", JsonUtility.ToJson(save));
+        Launch();
+        StartGame();
     }
 
     protected static GameObject Object(string name)

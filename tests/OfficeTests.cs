@@ -96,15 +96,11 @@ public class OfficeTests : GameTest
     [Fact]
     public void TimeAwayPaysWholeCyclesUpToTheCap()
     {
-        StartGame();
-        Play("pause");
-        ChangeSave(100, save =>
+        StartFromSave(100, save =>
         {
             save.unlockPart = 6;
             save.NowCompTime = 1;
         });
-        Launch();
-        StartGame();
         Assert.Equal(36, Office.ts);
         Assert.Equal(101 + 36 / 2 * 10, Home.score);
     }

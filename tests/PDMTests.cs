@@ -38,17 +38,13 @@ public class PDMTests : GameTest
     [Fact]
     public void ProfitLabelMatchesThePayoutAtSmallPrices()
     {
-        StartGame();
-        Play("pause");
-        ChangeSave(0, save =>
+        StartFromSave(0, save =>
         {
             save.priceP = 1;
             save.priceD = 1;
             save.priceM = 1;
             save.NowProcentPDM = 10;
         });
-        Launch();
-        StartGame();
         Assert.Equal("$732", Text("PDM.Profit"));
         Play("PDM.Accept");
         Assert.Equal(101 + 732, Home.score);
@@ -127,17 +123,13 @@ public class PDMTests : GameTest
     [Fact]
     public void TimeAwayAddsResourcesUpToTheCompanyCap()
     {
-        StartGame();
-        Play("pause");
-        ChangeSave(100, save =>
+        StartFromSave(100, save =>
         {
             save.unlockPart = 4;
             save.NowPDMTime = 2;
             save.pget = 3;
             save.pS = 4;
         });
-        Launch();
-        StartGame();
         Assert.Equal(3 * 72 / 4, PDM.P);
         Assert.Equal(72 / 9, PDM.D);
     }

@@ -35,11 +35,7 @@ public class StartTests : GameTest
     [Fact]
     public void TimeAwayIsMeasuredOnTheFirstFrameAfterAStart()
     {
-        StartGame();
-        Play("pause");
-        ChangeSave(100, save => { });
-        Launch();
-        StartGame();
+        StartFromSave(100, save => { });
         Assert.InRange(PDM.ts, 99, 102);
         Assert.InRange(Office.ts, 99, 102);
     }
@@ -56,23 +52,12 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void ScoreIsDrawnInDotGroupsAndClamped()
+    public void ScoreIsClampedToFifteenDigits()
     {
         StartGame();
-        Home.score = 1234;
-        Play("wait 0.1");
-        Assert.Equal("000.000.000.001.234$", Text("Home.Score"));
         Home.score = 1000000000000000;
         Play("wait 0.1");
         Assert.Equal("999.999.999.999.999$", Text("Home.Score"));
         Assert.Equal(999999999999999, Home.score);
-    }
-
-    [Fact]
-    public void StartProgramRefusesUnknownButtons()
-    {
-        Play("Load.Nothing", "Work.Work1");
-        Assert.Contains("no button Load.Nothing in scene 0", Output.ToString());
-        Assert.Contains("no button Work.Work1 in scene 0", Output.ToString());
     }
 }

@@ -55,9 +55,8 @@ public class Host
                 Engine.Pause(false);
                 Engine.Frame();
                 break;
-            case "wait":
-                int frames = (int)(double.Parse(words[1], CultureInfo.InvariantCulture) * 1000 / Engine.FrameMilliseconds);
-                for (int i = 0; i < frames; i++)
+            case "wait" when words.Length == 2 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds):
+                for (int i = 0; i < Math.Round(seconds * 1000 / Engine.FrameMilliseconds); i++)
                 {
                     Engine.Frame();
                     Report(scene, before);
@@ -65,7 +64,7 @@ public class Host
                     before = Screen();
                 }
                 return true;
-            case "show":
+            case "show" when words.Length == 2:
                 Show(words[1]);
                 return true;
             default:

@@ -61,7 +61,7 @@ namespace UnityEngine
         /// Ends the running scene with its scripts and coroutines, builds the new one and calls
         /// Awake of each script; Start follows before its first Update.
         /// </summary>
-        public static void LoadScene(int index)
+        static void LoadScene(int index)
         {
             Scene = index;
             Scripts.Clear();
@@ -146,7 +146,6 @@ namespace UnityEngine
             {
                 return;
             }
-            paused = false;
             foreach (MonoBehaviour script in Scripts.ToArray())
             {
                 Send(script, "OnApplicationPause", pause);

@@ -335,10 +335,12 @@ public class Shark : MonoBehaviour
         enemy1pan.SetActive(false);
         enemy2pan.SetActive(false);
         SharkPan.SetActive(false);
+        i1 = 1;
+        i2 = 1;
     }
     public void buyHealth10()
     {
-        if(Home.score > 180000 && hp + 100 <= 100000)
+        if(Home.score >= 180000 && hp + 100 <= 100000)
         {
             Home.score -= 180000;
             hp += 100;
@@ -346,7 +348,7 @@ public class Shark : MonoBehaviour
     }
     public void buyHealth100()
     {
-        if (Home.score > 2000000 && hp + 1000 <= 100000)
+        if (Home.score >= 2000000 && hp + 1000 <= 100000)
         {
             Home.score -= 2000000;
             hp += 1000;
@@ -354,7 +356,7 @@ public class Shark : MonoBehaviour
     }
     public void buyHealth1000()
     {
-        if (Home.score > 21000000 && hp + 10000 <= 100000)
+        if (Home.score >= 21000000 && hp + 10000 <= 100000)
         {
             Home.score -= 21000000;
             hp += 10000;
@@ -362,7 +364,7 @@ public class Shark : MonoBehaviour
     }
     public void buyDamage10()
     {
-        if (Home.score > 180000 && da + 1 <= 10000)
+        if (Home.score >= 180000 && da + 1 <= 10000)
         {
             Home.score -= 180000;
             da +=1;
@@ -370,7 +372,7 @@ public class Shark : MonoBehaviour
     }
     public void buyDamage100()
     {
-        if (Home.score > 2000000 && da + 10 <= 10000)
+        if (Home.score >= 2000000 && da + 10 <= 10000)
         {
             Home.score -= 2000000;
             da += 10;
@@ -378,7 +380,7 @@ public class Shark : MonoBehaviour
     }
     public void buyDamage1000()
     {
-        if (Home.score > 21000000 && da + 100 <= 10000)
+        if (Home.score >= 21000000 && da + 100 <= 10000)
         {
             Home.score -= 21000000;
             da += 100;
@@ -398,6 +400,8 @@ public class Shark : MonoBehaviour
             HePan.SetActive(false);
             DamPan.SetActive(false);
         }
+        i1 = 1;
+        i2 = 1;
 
         
     }
@@ -576,7 +580,8 @@ public class Shark : MonoBehaviour
         }
     }
     /// <summary>
-    /// i1 starts at 1, so the first press opens the panel and each later press toggles it.
+    /// i1 starts at 1, so the first press opens the panel and each later press toggles it. Exit and
+    /// Fight close the panels and set i1 and i2 back to 1.
     /// </summary>
     public void DamP()
     {

@@ -53,11 +53,12 @@ public class Story : MonoBehaviour
     }
 
     /// <summary>
-    /// Buying the company jumps the story straight to part 6.
+    /// Buying the company jumps the story straight to part 6. The unlockPart &lt; 6 check stops it
+    /// from lowering a higher part.
     /// </summary>
     public void BuyCompany()
     {
-        if(Home.score >= 10000000)
+        if(Home.score >= 10000000 && unlockPart < 6)
         {
             Home.score -= 10000000;
             unlockPart = 6;

@@ -330,9 +330,9 @@ public class Save1: MonoBehaviour {
 
             sv.clickCreation = 100;
 
-            // The defaults are written out immediately and read back, so a first launch leaves a
-            // save behind even if the app is never paused. The rest of this branch then loads from
-            // that copy exactly as the other branch does.
+            // The defaults are stored immediately and read back, and reach the disk with the first
+            // pause. The rest of this branch then loads from that copy exactly as the other branch
+            // does.
             PlayerPrefs.SetString("SV", JsonUtility.ToJson(sv));
             sv = JsonUtility.FromJson<Save>(PlayerPrefs.GetString("SV"));
 
@@ -647,19 +647,22 @@ public class Save1: MonoBehaviour {
                 sv.UnlockFloor[i] = Office.UnlockFloor[i];
             }
 
-            // Each read of Now is separate, so the components could come from different instants
-            // if a second boundary is crossed between them. The year is at least 1 here, which is
-            // what the resume check relies on.
-            sv.date[0] = System.DateTime.Now.Year;
-            sv.date[1] = System.DateTime.Now.Month;
-            sv.date[2] = System.DateTime.Now.Day;
-            sv.date[3] = System.DateTime.Now.Hour;
-            sv.date[4] = System.DateTime.Now.Minute;
-            sv.date[5] = System.DateTime.Now.Second;
+            // Now is read once, so all the components come from the same instant. The year is at
+            // least 1 here, which is what the resume check relies on.
+            System.DateTime now = System.DateTime.Now;
+            sv.date[0] = now.Year;
+            sv.date[1] = now.Month;
+            sv.date[2] = now.Day;
+            sv.date[3] = now.Hour;
+            sv.date[4] = now.Minute;
+            sv.date[5] = now.Second;
 
             // The time is written before saving so the stored elapsed-time start matches this
             // save.
             PlayerPrefs.SetString("SV", JsonUtility.ToJson(sv));
+            // Preferences are otherwise written to disk only on quit, and a paused app may be
+            // killed without one.
+            PlayerPrefs.Save();
             // Setting the state to 1 lets LateUpdate switch it to 4, so the next Update after
             // resuming measures the time away.
             paused = 1;

@@ -51,6 +51,7 @@ namespace UnityEngine
         public static void Boot(List<Type[]> scenes)
         {
             buildScenes = scenes;
+            PlayerPrefs.Load();
             paused = false;
             loading = null;
             activating = false;

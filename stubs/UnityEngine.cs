@@ -112,39 +112,46 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Kept in a JSON file so a save outlives the program: the file named by the environment
-    /// variable PLAYERPREFS_FILE, or PlayerPrefs.json in the working folder.
+    /// Kept in memory and written to disk by Save: to the file named by the environment variable
+    /// PLAYERPREFS_FILE, or PlayerPrefs.json in the working folder. Unity also writes on a normal
+    /// quit, which a phone seldom gives an app in the background; here the app always ends as if
+    /// killed, and each start reads the file again.
     /// </summary>
     public static class PlayerPrefs
     {
+        static Dictionary<string, string> prefs = new Dictionary<string, string>();
+
         static string FilePath()
         {
             return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.json";
         }
 
-        static Dictionary<string, string> Read()
+        internal static void Load()
         {
-            if (!File.Exists(FilePath()))
+            prefs = new Dictionary<string, string>();
+            if (File.Exists(FilePath()))
             {
-                return new Dictionary<string, string>();
+                prefs = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(FilePath()));
             }
-            return JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(FilePath()));
         }
 
         public static bool HasKey(string key)
         {
-            return Read().ContainsKey(key);
+            return prefs.ContainsKey(key);
         }
 
         public static string GetString(string key)
         {
-            return Read().TryGetValue(key, out string value) ? value : "";
+            return prefs.TryGetValue(key, out string value) ? value : "";
         }
 
         public static void SetString(string key, string value)
         {
-            Dictionary<string, string> prefs = Read();
             prefs[key] = value;
+        }
+
+        public static void Save()
+        {
             File.WriteAllText(FilePath(), JsonConvert.SerializeObject(prefs));
         }
     }

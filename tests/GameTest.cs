@@ -74,6 +74,7 @@ public abstract class GameTest : IDisposable
         save.date = new[] { saved.Year, saved.Month, saved.Day, saved.Hour, saved.Minute, saved.Second };
         change(save);
         PlayerPrefs.SetString("SV", JsonUtility.ToJson(save));
+        PlayerPrefs.Save();
         Launch();
         StartGame();
     }

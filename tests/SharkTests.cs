@@ -83,13 +83,15 @@ public class SharkTests : GameTest
     }
 
     [Fact]
-    public void PurchasesNeedMoreThanThePriceAndStopAtTheCap()
+    public void PurchasesAtThePriceBuyAndStopAtTheCap()
     {
         StartGame();
         Home.score = 180000;
-        Play("Shark.buyHealth10");
-        Assert.Equal(100, Shark.hp);
+        Play("wait 0.1");
         Assert.False(Object("Shark.block[0]").activeSelf);
+        Play("Shark.buyHealth10");
+        Assert.Equal(0, Home.score);
+        Assert.Equal(200, Shark.hp);
 
         Home.score = 100000000;
         Shark.da = 9995;

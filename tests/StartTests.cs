@@ -21,6 +21,9 @@ public class StartTests : GameTest
         Assert.Equal("000.000.000.000.101$", Text("Home.Score"));
     }
 
+    /// <summary>
+    /// The app is killed in the background: the next start has only what the pause wrote to disk.
+    /// </summary>
     [Fact]
     public void PauseSavesAndTheNextStartLoads()
     {

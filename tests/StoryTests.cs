@@ -21,6 +21,12 @@ public class StoryTests : GameTest
             Assert.False(Object("Story.UnlockObj[" + i + "]").activeSelf);
         }
         Assert.True(Object("Story.UnlockObj[7]").activeSelf);
+
+        Story.unlockPart = 7;
+        Home.score = 10000000;
+        Play("Story.BuyCompany");
+        Assert.Equal(10000000, Home.score);
+        Assert.Equal(7, Story.unlockPart);
     }
 
     [Fact]

@@ -26,8 +26,8 @@ public class Home : MonoBehaviour
         {
             if(ScoreForLenght > 0)
             {
-                ScoreText[i] = (int)(ScoreForLenght % 10L);
-                ScoreForLenght /= 10L;
+                ScoreText[i] = (int)(ScoreForLenght % 10);
+                ScoreForLenght /= 10;
             }
             else
             {

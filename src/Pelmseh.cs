@@ -107,29 +107,29 @@ public class Pelmseh : MonoBehaviour
             // and 3400000 shows as $3.4M. The decimal is cut off, not rounded, so 1999 shows as
             // $1.9K. A price of one billion or more matches no range and leaves the previous text
             // in place.
-            if (PriceCompTime < 1000L) { PriceText.text = "$" + PriceCompTime; }
+            if (PriceCompTime < 1000) { PriceText.text = "$" + PriceCompTime; }
 
-            if (PriceCompTime >= 1000L && PriceCompTime < 1000000L)
+            if (PriceCompTime >= 1000 && PriceCompTime < 1000000)
             {
-                if (PriceCompTime / 100L % 10L > 0L)
+                if (PriceCompTime / 100 % 10 > 0)
                 {
-                    PriceText.text = "$" + PriceCompTime / 1000L + "." + PriceCompTime / 100L % 10L + "K";
+                    PriceText.text = "$" + PriceCompTime / 1000 + "." + PriceCompTime / 100 % 10 + "K";
                 }
                 else
                 {
-                    PriceText.text = "$" + PriceCompTime / 1000L + "K";
+                    PriceText.text = "$" + PriceCompTime / 1000 + "K";
                 }
             }
 
-            if (PriceCompTime >= 1000000L && PriceCompTime < 1000000000L)
+            if (PriceCompTime >= 1000000 && PriceCompTime < 1000000000)
             {
-                if (PriceCompTime / 100000L % 10L > 0L)
+                if (PriceCompTime / 100000 % 10 > 0)
                 {
-                    PriceText.text = "$" + PriceCompTime / 1000000L + "." + PriceCompTime / 100000L % 10L + "M";
+                    PriceText.text = "$" + PriceCompTime / 1000000 + "." + PriceCompTime / 100000 % 10 + "M";
                 }
                 else
                 {
-                    PriceText.text = "$" + PriceCompTime / 1000000L + "M";
+                    PriceText.text = "$" + PriceCompTime / 1000000 + "M";
                 }
             }
 
@@ -165,29 +165,29 @@ public class Pelmseh : MonoBehaviour
                 return;
             }
 
-            if (PricePDMTime < 1000L) { PriceText.text = "$" + PricePDMTime; }
+            if (PricePDMTime < 1000) { PriceText.text = "$" + PricePDMTime; }
 
-            if (PricePDMTime >= 1000L && PricePDMTime < 1000000L)
+            if (PricePDMTime >= 1000 && PricePDMTime < 1000000)
             {
-                if (PricePDMTime / 100L % 10L > 0L)
+                if (PricePDMTime / 100 % 10 > 0)
                 {
-                    PriceText.text = "$" + PricePDMTime / 1000L + "." + PricePDMTime / 100L % 10L + "K";
+                    PriceText.text = "$" + PricePDMTime / 1000 + "." + PricePDMTime / 100 % 10 + "K";
                 }
                 else
                 {
-                    PriceText.text = "$" + PricePDMTime / 1000L + "K";
+                    PriceText.text = "$" + PricePDMTime / 1000 + "K";
                 }
             }
 
-            if (PricePDMTime >= 1000000L && PricePDMTime < 1000000000L)
+            if (PricePDMTime >= 1000000 && PricePDMTime < 1000000000)
             {
-                if (PricePDMTime / 100000L % 10L > 0L)
+                if (PricePDMTime / 100000 % 10 > 0)
                 {
-                    PriceText.text = "$" + PricePDMTime / 1000000L + "." + PricePDMTime / 100000L % 10L + "M";
+                    PriceText.text = "$" + PricePDMTime / 1000000 + "." + PricePDMTime / 100000 % 10 + "M";
                 }
                 else
                 {
-                    PriceText.text = "$" + PricePDMTime / 1000000L + "M";
+                    PriceText.text = "$" + PricePDMTime / 1000000 + "M";
                 }
             }
 
@@ -223,29 +223,29 @@ public class Pelmseh : MonoBehaviour
                 return;
             }
 
-            if (PriceGDProcent < 1000L) { PriceText.text = "$" + PriceGDProcent; }
+            if (PriceGDProcent < 1000) { PriceText.text = "$" + PriceGDProcent; }
 
-            if (PriceGDProcent >= 1000L && PriceGDProcent < 1000000L)
+            if (PriceGDProcent >= 1000 && PriceGDProcent < 1000000)
             {
-                if (PriceGDProcent / 100L % 10L > 0L)
+                if (PriceGDProcent / 100 % 10 > 0)
                 {
-                    PriceText.text = "$" + PriceGDProcent / 1000L + "." + PriceGDProcent / 100L % 10L + "K";
+                    PriceText.text = "$" + PriceGDProcent / 1000 + "." + PriceGDProcent / 100 % 10 + "K";
                 }
                 else
                 {
-                    PriceText.text = "$" + PriceGDProcent / 1000L + "K";
+                    PriceText.text = "$" + PriceGDProcent / 1000 + "K";
                 }
             }
 
-            if (PriceGDProcent >= 1000000L && PriceGDProcent < 1000000000L)
+            if (PriceGDProcent >= 1000000 && PriceGDProcent < 1000000000)
             {
-                if (PriceGDProcent / 100000L % 10L > 0L)
+                if (PriceGDProcent / 100000 % 10 > 0)
                 {
-                    PriceText.text = "$" + PriceGDProcent / 1000000L + "." + PriceGDProcent / 100000L % 10L + "M";
+                    PriceText.text = "$" + PriceGDProcent / 1000000 + "." + PriceGDProcent / 100000 % 10 + "M";
                 }
                 else
                 {
-                    PriceText.text = "$" + PriceGDProcent / 1000000L + "M";
+                    PriceText.text = "$" + PriceGDProcent / 1000000 + "M";
                 }
             }
 
@@ -281,29 +281,29 @@ public class Pelmseh : MonoBehaviour
                 return;
             }
 
-            if (PricePDMProcent < 1000L) { PriceText.text = "$" + PricePDMProcent; }
+            if (PricePDMProcent < 1000) { PriceText.text = "$" + PricePDMProcent; }
 
-            if (PricePDMProcent >= 1000L && PricePDMProcent < 1000000L)
+            if (PricePDMProcent >= 1000 && PricePDMProcent < 1000000)
             {
-                if (PricePDMProcent / 100L % 10L > 0L)
+                if (PricePDMProcent / 100 % 10 > 0)
                 {
-                    PriceText.text = "$" + PricePDMProcent / 1000L + "." + PricePDMProcent / 100L % 10L + "K";
+                    PriceText.text = "$" + PricePDMProcent / 1000 + "." + PricePDMProcent / 100 % 10 + "K";
                 }
                 else
                 {
-                    PriceText.text = "$" + PricePDMProcent / 1000L + "K";
+                    PriceText.text = "$" + PricePDMProcent / 1000 + "K";
                 }
             }
 
-            if (PricePDMProcent >= 1000000L && PricePDMProcent < 1000000000L)
+            if (PricePDMProcent >= 1000000 && PricePDMProcent < 1000000000)
             {
-                if (PricePDMProcent / 100000L % 10L > 0L)
+                if (PricePDMProcent / 100000 % 10 > 0)
                 {
-                    PriceText.text = "$" + PricePDMProcent / 1000000L + "." + PricePDMProcent / 100000L % 10L + "M";
+                    PriceText.text = "$" + PricePDMProcent / 1000000 + "." + PricePDMProcent / 100000 % 10 + "M";
                 }
                 else
                 {
-                    PriceText.text = "$" + PricePDMProcent / 1000000L + "M";
+                    PriceText.text = "$" + PricePDMProcent / 1000000 + "M";
                 }
             }
 
@@ -690,7 +690,7 @@ public class Pelmseh : MonoBehaviour
             Accept.SetActive(false);
             BoxTime.SetActive(false);
 
-            PriceCompTime += 1000000L;
+            PriceCompTime += 1000000;
         }
 
         if (shopNow == 2)
@@ -709,7 +709,7 @@ public class Pelmseh : MonoBehaviour
             Accept.SetActive(false);
             BoxTime.SetActive(false);
 
-            PricePDMTime += 500000L;
+            PricePDMTime += 500000;
         }
 
         if (shopNow == 3)
@@ -728,7 +728,7 @@ public class Pelmseh : MonoBehaviour
             Accept.SetActive(false);
             BoxTime.SetActive(false);
 
-            PriceGDProcent += 50000L;
+            PriceGDProcent += 50000;
         }
 
         if (shopNow == 4)
@@ -747,7 +747,7 @@ public class Pelmseh : MonoBehaviour
             Accept.SetActive(false);
             BoxTime.SetActive(false);
 
-            PricePDMProcent += 100000L;
+            PricePDMProcent += 100000;
         }
     }
 

@@ -32,7 +32,7 @@ public class Office : MonoBehaviour
     public TextMeshProUGUI TimeText3;
     public TextMeshProUGUI TimeText4;
     public TextMeshProUGUI TimeText5;
-    private int r; 
+    private int reward; 
     private int plus1;
     private int plus2;
     private int plus3;
@@ -1941,13 +1941,12 @@ public class Office : MonoBehaviour
     
     /// <summary>
     /// Free profit upgrade. With DonateCheck == 1 it is granted at once. Otherwise a rewarded video
-    /// is shown, and HandleShowResult grants it using r = 1.
+    /// is shown, and HandleShowResult grants it using reward = 1.
     /// </summary>
     public void BuyUpgradeProfitR()
     {  
-        // r must be set before Show, since the callback only reads r to decide which reward to
-        // give.
-        r = 1;
+        // reward must be set before Show, since the callback reads it to decide what to give.
+        reward = 1;
         if(Donate.DonateCheck == 1)    
         {
             if(UpgradesProfit[off - 1] < 125)
@@ -1966,11 +1965,12 @@ public class Office : MonoBehaviour
         }
     }   
     /// <summary>
-    /// Free sale upgrade (+2%). It is granted directly or through the ad callback with r = 2.
+    /// Free sale upgrade (+2%). It is granted directly or through the ad callback with
+    /// reward = 2.
     /// </summary>
     public void BuyUpgradeSaleR()
     {
-        r = 2;
+        reward = 2;
         if(Donate.DonateCheck == 1)
         {
             if(UpgradesSale[off - 1] < 50)
@@ -1989,11 +1989,12 @@ public class Office : MonoBehaviour
         }
     }
     /// <summary>
-    /// Free chance upgrade (+1%). It is granted directly or through the ad callback with r = 3.
+    /// Free chance upgrade (+1%). It is granted directly or through the ad callback with
+    /// reward = 3.
     /// </summary>
     public void BuyUpgradeChanceR()
     {  
-        r = 3;
+        reward = 3;
         if(Donate.DonateCheck == 1)
         {
             if(UpgradesChance[off - 1] < 25)
@@ -2177,11 +2178,11 @@ public class Office : MonoBehaviour
     
     /// <summary>
     /// Free worker draw. With DonateCheck == 1 it is drawn at once. Otherwise it is drawn in the ad
-    /// callback with r = 4.
+    /// callback with reward = 4.
     /// </summary>
     public void BuyWorkerR()
     {
-        r = 4; 
+        reward = 4; 
         if(Donate.DonateCheck == 1)
         {  
             // Unity's int Random.Range excludes the upper bound, so w is 1 to 99. Grades come out
@@ -2330,11 +2331,11 @@ public class Office : MonoBehaviour
     
     /// <summary>
     /// Free timer cut of 1 second for floor off, down to that floor's limit. It is granted directly
-    /// or in the ad callback with r = 5.
+    /// or in the ad callback with reward = 5.
     /// </summary>
     public void BuyTimeR()
     {
-        r = 5; 
+        reward = 5; 
         if(Donate.DonateCheck == 1)
         {
             if(off == 1 && Time[0] > 1)
@@ -2879,14 +2880,14 @@ public class Office : MonoBehaviour
     
     /// <summary>
     /// Unity Ads callback. A reward is given only when the video finished; skipped or failed ads
-    /// give nothing. r picks the reward, and off is read at callback time, so a floor change during
-    /// the ad moves the reward to the new floor.
+    /// give nothing. reward picks what is given, and off is read at callback time, so a floor
+    /// change during the ad moves the reward to the new floor.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
         if(result == ShowResult.Finished)
         {
-            if(r == 1)
+            if(reward == 1)
             {
                 if(UpgradesProfit[off - 1] < 125)
                 {
@@ -2894,7 +2895,7 @@ public class Office : MonoBehaviour
                     UpgradesProfitNow.text = "+" + UpgradesProfit[off - 1] + "%";
                 }
             }
-            if(r == 2)
+            if(reward == 2)
             {
                 if(UpgradesSale[off - 1] < 50)
                 {
@@ -2902,7 +2903,7 @@ public class Office : MonoBehaviour
                     UpgradesSaleNow.text = "-" + UpgradesSale[off - 1] + "%";
                 }
             }
-            if(r == 3)
+            if(reward == 3)
             {
                 if(UpgradesChance[off - 1] < 25)
                 {
@@ -2911,7 +2912,7 @@ public class Office : MonoBehaviour
                 }
             }
             // The same draw as BuyWorkerR, with the same odds and first-empty-slot rule.
-            if(r == 4)
+            if(reward == 4)
             {  
                 w = UnityEngine.Random.Range(1, 100);
                 if(w <= 70)
@@ -2968,7 +2969,7 @@ public class Office : MonoBehaviour
                 BlockForAccept.SetActive(true);
             }
             // The same one-second cut as BuyTimeR, down to each floor's limit.
-            if(r == 5)
+            if(reward == 5)
             {                
                 if(off == 1 && Time[0] > 1)
                 {

@@ -71,7 +71,7 @@ public class PDM : MonoBehaviour
     /// the interval of P, D or M. 7-9 cut the price of P, D or M. HandleShowResult reads it after
     /// the ad, so each button must set it before showing the ad.
     /// </summary>
-    private long r = 0;
+    private long reward = 0;
     /// <summary>
     /// Set to 1 once the timer coroutines have started. It stops Open from starting a second set,
     /// which would double the tick rate.
@@ -741,20 +741,20 @@ public class PDM : MonoBehaviour
     }
     /// <summary>
     /// With DonateCheck set, the 15% cut applies at once. Otherwise it waits for a finished
-    /// rewarded ad (r = 7). The cast truncates. Example: 2000 * 0.85 = 1700, and 999 * 0.85 =
+    /// rewarded ad (reward = 7). The cast truncates. Example: 2000 * 0.85 = 1700, and 999 * 0.85 =
     /// 849.15, which becomes 849. The cut can be repeated with no limit.
     /// </summary>
     public void Minus5P()
     {
-        r = 7;
+        reward = 7;
         if (Donate.DonateCheck == 1)
         {
             priceP = (int)(priceP * 0.85f);
         }
         else
         {
-            // If no ad is ready, nothing happens, and r keeps the new code until the next button
-            // press.
+            // If no ad is ready, nothing happens, and reward keeps the new code until the next
+            // button press.
             if (Advertisement.IsReady("rewardedVideo"))
             {
                 ShowOptions options = new ShowOptions { resultCallback = HandleShowResult };
@@ -764,7 +764,7 @@ public class PDM : MonoBehaviour
     }
     public void Minus5D()
     {
-        r = 8;
+        reward = 8;
         if (Donate.DonateCheck == 1)
         {
             priceD = (int)(priceD * 0.85f);
@@ -780,7 +780,7 @@ public class PDM : MonoBehaviour
     }
     public void Minus5M()
     {
-        r = 9;
+        reward = 9;
         if (Donate.DonateCheck == 1)
         {
             priceM = (int)(priceM * 0.85f);
@@ -987,12 +987,12 @@ public class PDM : MonoBehaviour
 
     /// <summary>
     /// Rewarded version of the interval upgrade. With DonateCheck set it applies at once. Otherwise
-    /// it applies in HandleShowResult under r = 4. r is set before the branch, so the callback
-    /// knows which upgrade the ad was for.
+    /// it applies in HandleShowResult under reward = 4. reward is set before the branch, so the
+    /// callback knows which upgrade the ad was for.
     /// </summary>
     public void BuyPtimeR()
     {
-        r = 4;
+        reward = 4;
         if (Donate.DonateCheck == 1)
         {
             if (pS > 1)
@@ -1048,7 +1048,7 @@ public class PDM : MonoBehaviour
 
     public void BuyDtimeR()
     {
-        r = 5;
+        reward = 5;
         if (Donate.DonateCheck == 1)
         {
             if (dS > 1)
@@ -1104,7 +1104,7 @@ public class PDM : MonoBehaviour
 
     public void BuyMtimeR()
     {
-        r = 6;
+        reward = 6;
         if (Donate.DonateCheck == 1)
         {
             if (mS > 1)
@@ -1159,12 +1159,12 @@ public class PDM : MonoBehaviour
     }
 
     /// <summary>
-    /// Rewarded version of the yield upgrade (r = 1). The pget &lt; 9 check here and in the
+    /// Rewarded version of the yield upgrade (reward = 1). The pget &lt; 9 check here and in the
     /// callback keeps pget at 9 or below, so pget - 1 stays inside PriceGet.
     /// </summary>
     public void BuyPgetR()
     {
-        r = 1;
+        reward = 1;
         if (Donate.DonateCheck == 1)
         {
             if (pget < 9)
@@ -1219,7 +1219,7 @@ public class PDM : MonoBehaviour
 
     public void BuyDgetR()
     {
-        r = 2;
+        reward = 2;
         if (Donate.DonateCheck == 1)
         {
             if (dget < 9)
@@ -1274,7 +1274,7 @@ public class PDM : MonoBehaviour
 
     public void BuyMgetR()
     {
-        r = 3;
+        reward = 3;
         if (Donate.DonateCheck == 1)
         {
             if (mget < 9)
@@ -1583,14 +1583,14 @@ public class PDM : MonoBehaviour
     }
     /// <summary>
     /// Unity Ads result callback. Only a Finished result grants the reward, so skipped or failed
-    /// ads grant nothing. Exactly one branch matches, chosen by r, and the level checks stop
+    /// ads grant nothing. Exactly one branch matches, chosen by reward, and the level checks stop
     /// upgrades past max.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {
-            if (r == 1 && pget < 9)
+            if (reward == 1 && pget < 9)
             {
                 pget++;
                 if (pget == 9)
@@ -1629,7 +1629,7 @@ public class PDM : MonoBehaviour
                     }
                 }
             }
-            if (r == 2 && dget < 9)
+            if (reward == 2 && dget < 9)
             {
                 dget++;
                 if (dget == 9)
@@ -1668,7 +1668,7 @@ public class PDM : MonoBehaviour
                     }
                 }
             }
-            if (r == 3 && mget < 9)
+            if (reward == 3 && mget < 9)
             {
                 mget++;
                 if (mget == 9)
@@ -1709,7 +1709,7 @@ public class PDM : MonoBehaviour
             }
             // pSone = 0 is needed here for the same reason as in the cash purchase: the new
             // interval takes effect on the next tick.
-            if (r == 4)
+            if (reward == 4)
             {
                 if (pS > 1)
                 {
@@ -1752,7 +1752,7 @@ public class PDM : MonoBehaviour
                     }
                 }
             }
-            if (r == 5)
+            if (reward == 5)
             {
                 if (dS > 1)
                 {
@@ -1795,7 +1795,7 @@ public class PDM : MonoBehaviour
                     }
                 }
             }
-            if (r == 6)
+            if (reward == 6)
             {
                 if (mS > 1)
                 {
@@ -1839,15 +1839,15 @@ public class PDM : MonoBehaviour
                 }
             }
             // The same 15% truncating cut as the direct path in Minus5P, Minus5D and Minus5M.
-            if (r == 7)
+            if (reward == 7)
             {
                 priceP = (int)(priceP * 0.85f);
             }
-            if (r == 8)
+            if (reward == 8)
             {
                 priceD = (int)(priceD * 0.85f);
             }
-            if (r == 9)
+            if (reward == 9)
             {
                 priceM = (int)(priceM * 0.85f);
             }

@@ -14,7 +14,7 @@ public class Pelmseh : MonoBehaviour
     int pdm;
     int gd;
     int pdmn;
-    int r;
+    int reward;
 
     /// <summary>
     /// These static values are the shared upgrade state. Time values use hundredths of an hour,
@@ -484,12 +484,12 @@ public class Pelmseh : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets r to 1 so that the ad callback knows it should open a box. When DonateCheck is 1, the
-    /// ad is skipped and the box opens right away. If no ad is ready, nothing happens.
+    /// Sets reward to 1 so that the ad callback knows it should open a box. When DonateCheck is 1,
+    /// the ad is skipped and the box opens right away. If no ad is ready, nothing happens.
     /// </summary>
     public void BuyTimeR()
     {
-        r = 1;
+        reward = 1;
         if (Donate.DonateCheck == 1)
         {
             if (shopNow == 1)
@@ -546,12 +546,12 @@ public class Pelmseh : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets r to 2 so that the ad callback raises a cap instead of opening a box. Each raise adds
-    /// 25.
+    /// Sets reward to 2 so that the ad callback raises a cap instead of opening a box. Each raise
+    /// adds 25.
     /// </summary>
     public void PlusR()
     {
-        r = 2;
+        reward = 2;
         if (Donate.DonateCheck == 1)
         {
             if (shopNow == 1)
@@ -753,13 +753,13 @@ public class Pelmseh : MonoBehaviour
 
     /// <summary>
     /// Rewards are given only when the ad finishes. A skipped or failed ad grants nothing. The
-    /// value of r set by the last button press decides the reward.
+    /// value of reward set by the last button press decides what is given.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {
-            if (r == 1)
+            if (reward == 1)
             {
                 if (shopNow == 1)
                 {
@@ -806,7 +806,7 @@ public class Pelmseh : MonoBehaviour
                 }
             }
 
-            if (r == 2)
+            if (reward == 2)
             {
                 if (shopNow == 1)
                 {

@@ -25,10 +25,10 @@ public class Shark : MonoBehaviour
     private long rand;
 
     /// <summary>
-    /// r records which reward the last button asked for (1 = +25 damage, 2 = +2000 hp, 3 = dismiss
+    /// reward records what the last button asked for (1 = +25 damage, 2 = +2000 hp, 3 = dismiss
     /// attack, 4 = revive). The shared HandleShowResult reads it when the video ends.
     /// </summary>
-    private long r;
+    private long reward;
     public string storeID = "YOUR_UNITY_GAME_ID";
 
     public GameObject DamPan, HePan;
@@ -273,11 +273,11 @@ public class Shark : MonoBehaviour
         }
     }
     /// <summary>
-    /// r is set before the donor check. Only the ad path reads it.
+    /// reward is set before the donor check. Only the ad path reads it.
     /// </summary>
     public void Damage25R()
     {
-        r = 1;
+        reward = 1;
         if (Donate.DonateCheck == 1)
         {
             if (da + 25 <= 10000)
@@ -296,7 +296,7 @@ public class Shark : MonoBehaviour
     }
     public void HP2R()
     {
-        r = 2;
+        reward = 2;
         if (Donate.DonateCheck == 1)
         {
             if (hp + 2000 <= 100000)
@@ -542,7 +542,7 @@ public class Shark : MonoBehaviour
     /// </summary>
     public void RefYes()
     {
-        r = 3;
+        reward = 3;
         if(Donate.DonateCheck == 1)
         {
             Block.SetActive(false);
@@ -563,7 +563,7 @@ public class Shark : MonoBehaviour
     /// </summary>
     public void Revive()
     {
-        r = 4;
+        reward = 4;
         if(Donate.DonateCheck == 1)
         {
             Block.SetActive(false);
@@ -616,21 +616,21 @@ public class Shark : MonoBehaviour
     {
         if (result == ShowResult.Finished)
         {
-            if(r == 1 && da + 25 <= 10000)
+            if(reward == 1 && da + 25 <= 10000)
             {
                 da += 25;
             }
-            if(r == 2 && hp + 2000 <= 100000)
+            if(reward == 2 && hp + 2000 <= 100000)
             {
                 hp += 2000;
             }
-            if(r == 3)
+            if(reward == 3)
             {
                 Block.SetActive(false);
                 Attacked.SetActive(false);
                 shatt = 0;
             }
-            if(r == 4)
+            if(reward == 4)
             {
                 Block.SetActive(false);
                 Died.SetActive(false);

@@ -38,7 +38,7 @@ public class Office : MonoBehaviour
     private int plus3;
     private int plus4;
     private int plus5;
-    private int w;
+    private int randWorker;
     private int worker;
     private int inf;
     private int checkallWorker; 
@@ -2185,10 +2185,10 @@ public class Office : MonoBehaviour
         reward = 4; 
         if(Donate.DonateCheck == 1)
         {  
-            // Unity's int Random.Range excludes the upper bound, so w is 1 to 99. Grades come out
-            // as 70, 15, 10 and 4 of those 99 values.
-            w = UnityEngine.Random.Range(1, 100);
-            if(w <= 70)
+            // Unity's int Random.Range excludes the upper bound, so randWorker is 1 to 99. Grades
+            // come out as 70, 15, 10 and 4 of those 99 values.
+            randWorker = UnityEngine.Random.Range(1, 100);
+            if(randWorker <= 70)
             {
                 // Fills the first empty slot of the floor. When all five slots are full, no slot
                 // changes, but the drawn card is still shown.
@@ -2202,7 +2202,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[0];
             }
-            if(w > 70 && w <= 85)
+            if(randWorker > 70 && randWorker <= 85)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2214,7 +2214,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[1];
             }
-            if(w > 85 && w <= 95)
+            if(randWorker > 85 && randWorker <= 95)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2226,7 +2226,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[2];
             }
-            if(w > 95 && w <= 100)
+            if(randWorker > 95 && randWorker <= 100)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2262,8 +2262,8 @@ public class Office : MonoBehaviour
         if(Home.score >= PriceWorker)
         {
             Home.score = Home.score - PriceWorker;
-            w = UnityEngine.Random.Range(1, 100);
-            if(w <= 70)
+            randWorker = UnityEngine.Random.Range(1, 100);
+            if(randWorker <= 70)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2275,7 +2275,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[0];
             }
-            if(w > 70 && w <= 85)
+            if(randWorker > 70 && randWorker <= 85)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2287,7 +2287,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[1];
             }
-            if(w > 85 && w <= 95)
+            if(randWorker > 85 && randWorker <= 95)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2299,7 +2299,7 @@ public class Office : MonoBehaviour
                 }
                 OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[2];
             }
-            if(w > 95 && w <= 100)
+            if(randWorker > 95 && randWorker <= 100)
             {
                 for(int i = (off * 5) - 5; i < off * 5; i++)
                 {
@@ -2914,8 +2914,8 @@ public class Office : MonoBehaviour
             // The same draw as BuyWorkerR, with the same odds and first-empty-slot rule.
             if(reward == 4)
             {  
-                w = UnityEngine.Random.Range(1, 100);
-                if(w <= 70)
+                randWorker = UnityEngine.Random.Range(1, 100);
+                if(randWorker <= 70)
                 {
                     for(int i = (off * 5) - 5; i < off * 5; i++)
                     {
@@ -2927,7 +2927,7 @@ public class Office : MonoBehaviour
                     }
                     OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[0];
                 }
-                if(w > 70 && w <= 85)
+                if(randWorker > 70 && randWorker <= 85)
                 {
                     for(int i = (off * 5) - 5; i < off * 5; i++)
                     {
@@ -2939,7 +2939,7 @@ public class Office : MonoBehaviour
                     }
                     OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[1];
                 }
-                if(w > 85 && w <= 95)
+                if(randWorker > 85 && randWorker <= 95)
                 {
                     for(int i = (off * 5) - 5; i < off * 5; i++)
                     {
@@ -2951,7 +2951,7 @@ public class Office : MonoBehaviour
                     }
                     OpenCaseWorkerIm.GetComponent<Image>().sprite = OpenCaseWorkerSprite[2];
                 }
-                if(w > 95 && w <= 100)
+                if(randWorker > 95 && randWorker <= 100)
                 {
                     for(int i = (off * 5) - 5; i < off * 5; i++)
                     {

@@ -9,7 +9,7 @@ public class Pelmseh : MonoBehaviour
     /// panels; opening one panel clears its sibling on the same side of the shop.
     /// </summary>
     int comp;
-    int h;
+    int boxBonus;
     int shopNow;
     int pdm;
     int gd;
@@ -495,9 +495,9 @@ public class Pelmseh : MonoBehaviour
             if (shopNow == 1)
             {
                 // Random.Range with int arguments excludes the upper bound, so the bonus is 10 to
-                // 19. It is stored in h and applied later by Accept1.
-                h = Random.Range(10, 20);
-                BoxTimeText.text = h * 60 / 100 + " min";
+                // 19. It is stored in boxBonus and applied later by Accept1.
+                boxBonus = Random.Range(10, 20);
+                BoxTimeText.text = boxBonus * 60 / 100 + " min";
                 Box.SetActive(false);
                 BoxTime.SetActive(true);
                 OpenBox.SetActive(true);
@@ -506,8 +506,8 @@ public class Pelmseh : MonoBehaviour
 
             if (shopNow == 2)
             {
-                h = Random.Range(10, 20);
-                BoxTimeText.text = h * 60 / 100 + " min";
+                boxBonus = Random.Range(10, 20);
+                BoxTimeText.text = boxBonus * 60 / 100 + " min";
                 Box.SetActive(false);
                 BoxTime.SetActive(true);
                 OpenBox.SetActive(true);
@@ -516,8 +516,8 @@ public class Pelmseh : MonoBehaviour
 
             if (shopNow == 3)
             {
-                h = Random.Range(10, 20);
-                BoxTimeText.text = "+" + h + "%";
+                boxBonus = Random.Range(10, 20);
+                BoxTimeText.text = "+" + boxBonus + "%";
                 Box.SetActive(false);
                 BoxTime.SetActive(true);
                 OpenBox.SetActive(true);
@@ -526,8 +526,8 @@ public class Pelmseh : MonoBehaviour
 
             if (shopNow == 4)
             {
-                h = Random.Range(10, 20);
-                BoxTimeText.text = "+" + h + "%";
+                boxBonus = Random.Range(10, 20);
+                BoxTimeText.text = "+" + boxBonus + "%";
                 Box.SetActive(false);
                 BoxTime.SetActive(true);
                 OpenBox.SetActive(true);
@@ -619,8 +619,8 @@ public class Pelmseh : MonoBehaviour
         {
             Home.score -= PriceCompTime;
 
-            h = Random.Range(10, 20);
-            BoxTimeText.text = h * 60 / 100 + " min";
+            boxBonus = Random.Range(10, 20);
+            BoxTimeText.text = boxBonus * 60 / 100 + " min";
             Box.SetActive(false);
             BoxTime.SetActive(true);
             OpenBox.SetActive(true);
@@ -631,8 +631,8 @@ public class Pelmseh : MonoBehaviour
         {
             Home.score -= PricePDMTime;
 
-            h = Random.Range(10, 20);
-            BoxTimeText.text = h * 60 / 100 + " min";
+            boxBonus = Random.Range(10, 20);
+            BoxTimeText.text = boxBonus * 60 / 100 + " min";
 
             Box.SetActive(false);
             BoxTime.SetActive(true);
@@ -644,8 +644,8 @@ public class Pelmseh : MonoBehaviour
         {
             Home.score -= PriceGDProcent;
 
-            h = Random.Range(10, 20);
-            BoxTimeText.text = "+" + h + "%";
+            boxBonus = Random.Range(10, 20);
+            BoxTimeText.text = "+" + boxBonus + "%";
 
             Box.SetActive(false);
             BoxTime.SetActive(true);
@@ -657,8 +657,8 @@ public class Pelmseh : MonoBehaviour
         {
             Home.score -= PricePDMProcent;
 
-            h = Random.Range(10, 20);
-            BoxTimeText.text = "+" + h + "%";
+            boxBonus = Random.Range(10, 20);
+            BoxTimeText.text = "+" + boxBonus + "%";
 
             Box.SetActive(false);
             BoxTime.SetActive(true);
@@ -668,17 +668,17 @@ public class Pelmseh : MonoBehaviour
     }
 
     /// <summary>
-    /// Applies the pending h to the current stat, clamped to its cap. For example, 290 + 15 with a
-    /// cap of 300 gives 300. After that, the box UI resets and that shop's price rises by a fixed
-    /// step.
+    /// Applies the pending boxBonus to the current stat, clamped to its cap. For example, 290 + 15
+    /// with a cap of 300 gives 300. After that, the box UI resets and that shop's price rises by a
+    /// fixed step.
     /// </summary>
     public void Accept1()
     {
         if (shopNow == 1)
         {
-            if (NowCompTime + h <= MaxTimeComp)
+            if (NowCompTime + boxBonus <= MaxTimeComp)
             {
-                NowCompTime += h;
+                NowCompTime += boxBonus;
             }
             else
             {
@@ -695,9 +695,9 @@ public class Pelmseh : MonoBehaviour
 
         if (shopNow == 2)
         {
-            if (NowPDMTime + h <= MaxTimePDM)
+            if (NowPDMTime + boxBonus <= MaxTimePDM)
             {
-                NowPDMTime += h;
+                NowPDMTime += boxBonus;
             }
             else
             {
@@ -714,9 +714,9 @@ public class Pelmseh : MonoBehaviour
 
         if (shopNow == 3)
         {
-            if (NowProcentGameDev + h <= MaxProcentGD)
+            if (NowProcentGameDev + boxBonus <= MaxProcentGD)
             {
-                NowProcentGameDev += h;
+                NowProcentGameDev += boxBonus;
             }
             else
             {
@@ -733,9 +733,9 @@ public class Pelmseh : MonoBehaviour
 
         if (shopNow == 4)
         {
-            if (NowProcentPDM + h <= MaxProcentPDM)
+            if (NowProcentPDM + boxBonus <= MaxProcentPDM)
             {
-                NowProcentPDM += h;
+                NowProcentPDM += boxBonus;
             }
             else
             {
@@ -763,9 +763,9 @@ public class Pelmseh : MonoBehaviour
             {
                 if (shopNow == 1)
                 {
-                    h = Random.Range(10, 20);
+                    boxBonus = Random.Range(10, 20);
 
-                    BoxTimeText.text = h * 60 / 100 + " min";
+                    BoxTimeText.text = boxBonus * 60 / 100 + " min";
 
                     Box.SetActive(false);
                     BoxTime.SetActive(true);
@@ -775,9 +775,9 @@ public class Pelmseh : MonoBehaviour
 
                 if (shopNow == 2)
                 {
-                    h = Random.Range(10, 20);
+                    boxBonus = Random.Range(10, 20);
 
-                    BoxTimeText.text = h * 60 / 100 + " min";
+                    BoxTimeText.text = boxBonus * 60 / 100 + " min";
 
                     Box.SetActive(false);
                     BoxTime.SetActive(true);
@@ -787,8 +787,8 @@ public class Pelmseh : MonoBehaviour
 
                 if (shopNow == 3)
                 {
-                    h = Random.Range(10, 20);
-                    BoxTimeText.text = "+" + h + "%";
+                    boxBonus = Random.Range(10, 20);
+                    BoxTimeText.text = "+" + boxBonus + "%";
                     Box.SetActive(false);
                     BoxTime.SetActive(true);
                     OpenBox.SetActive(true);
@@ -797,8 +797,8 @@ public class Pelmseh : MonoBehaviour
 
                 if (shopNow == 4)
                 {
-                    h = Random.Range(10, 20);
-                    BoxTimeText.text = "+" + h + "%";
+                    boxBonus = Random.Range(10, 20);
+                    BoxTimeText.text = "+" + boxBonus + "%";
                     Box.SetActive(false);
                     BoxTime.SetActive(true);
                     OpenBox.SetActive(true);

@@ -32,7 +32,7 @@ public class Shark : MonoBehaviour
     public string storeID = "YOUR_UNITY_GAME_ID";
 
     public GameObject DamPan, HePan;
-    private long i1 = 1, i2 = 1;
+    private long damClicks = 1, heClicks = 1;
 
     public GameObject enemy1pan, enemy2pan, SharkFinish, SharkPan, Attacked, Died;
 
@@ -335,8 +335,8 @@ public class Shark : MonoBehaviour
         enemy1pan.SetActive(false);
         enemy2pan.SetActive(false);
         SharkPan.SetActive(false);
-        i1 = 1;
-        i2 = 1;
+        damClicks = 1;
+        heClicks = 1;
     }
     public void buyHealth10()
     {
@@ -400,8 +400,8 @@ public class Shark : MonoBehaviour
             HePan.SetActive(false);
             DamPan.SetActive(false);
         }
-        i1 = 1;
-        i2 = 1;
+        damClicks = 1;
+        heClicks = 1;
 
         
     }
@@ -580,33 +580,33 @@ public class Shark : MonoBehaviour
         }
     }
     /// <summary>
-    /// i1 starts at 1, so the first press opens the panel and each later press toggles it. Exit and
-    /// Fight close the panels and set i1 and i2 back to 1.
+    /// damClicks starts at 1, so the first press opens the panel and each later press toggles it.
+    /// Exit and Fight close the panels and set damClicks and heClicks back to 1.
     /// </summary>
     public void DamP()
     {
-        if (i1 % 2 == 0)
+        if (damClicks % 2 == 0)
         {
             DamPan.SetActive(false);
-            i1++;
+            damClicks++;
         }
         else
         {
             DamPan.SetActive(true);
-            i1++;
+            damClicks++;
         }
     }
     public void HeP()
     {
-        if (i2 % 2 == 0)
+        if (heClicks % 2 == 0)
         {
             HePan.SetActive(false);
-            i2++;
+            heClicks++;
         }
         else
         {
             HePan.SetActive(true);
-            i2++;
+            heClicks++;
         }
     }
     /// <summary>
